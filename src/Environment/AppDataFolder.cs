@@ -1,0 +1,9 @@
+namespace MitaBex.Environment
+{
+    /// <summary>
+    /// アプリケーションが利用するデータフォルダ.
+    /// </summary>
+    public class AppDataFolder
+    {
+    }
+}
