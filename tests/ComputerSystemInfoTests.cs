@@ -36,11 +36,12 @@ namespace MitaBex.Tests
         }
 
         [Fact]
-        public void PropertyMissingFromTheClassEndsTheCopy()
+        public void PropertyMissingFromTheClassLeavesTheRestCopied()
         {
             var partly = new PartlyKnown();
             Assert.Equal(System.Environment.MachineName, partly.Name);
-            Assert.Null(partly.Caption);
+            Assert.Null(partly.NotInWin32ComputerSystem);
+            Assert.Equal(System.Environment.MachineName, partly.Caption);
         }
     }
 }

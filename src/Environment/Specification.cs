@@ -16,9 +16,8 @@ namespace MitaBex.Environment
         /// <param name="instances">WMIの検索結果</param>
         protected void CreateProperties(ManagementObjectCollection instances)
         {
-            // Any failure, from the query, a missing WMI property or a type mismatch in SetValue,
-            // is swallowed, so properties already set keep their values and the rest keep their
-            // defaults.
+            // A failure of the query is swallowed and every property keeps its default; a missing
+            // WMI property or a type mismatch in SetValue leaves only that property unset.
             try
             {
                 // Every returned instance is applied in turn, so with several results the last one
@@ -31,21 +30,24 @@ namespace MitaBex.Environment
                     // 自分自身のクラスに定義されているプロパティを
                     foreach (var property in GetType().GetProperties(bindingFlags))
                     {
-                        // 辞書に定義されている情報に応じて設定
-                        var value = instance[property.Name];
-                        // The WMI value is boxed with its own CIM type, so it must match the
-                        // property's declared type exactly for SetValue to succeed.
-                        if (value != null)
+                        try
                         {
-                            property.SetValue(this, value);
+                            // 辞書に定義されている情報に応じて設定
+                            var value = instance[property.Name];
+                            // The WMI value is boxed with its own CIM type, so it must match the
+                            // property's declared type exactly for SetValue to succeed.
+                            if (value != null)
+                            {
+                                property.SetValue(this, value);
+                            }
+                            else
+                            {
+                                // An empty string only fits string properties; bool or numeric
+                                // properties get their default value.
+                                property.SetValue(this, property.PropertyType == typeof(string) ? "" : null);
+                            }
                         }
-                        else
-                        {
-                            // An empty string only fits string properties; for bool or numeric
-                            // properties this throws, and the catch then ends the copy for all
-                            // remaining properties.
-                            property.SetValue(this, "");
-                        }
+                        catch { }
                     }
                 }
             }
@@ -210,10 +212,13 @@ namespace MitaBex.Environment
         {
             // The query runs synchronously in the constructor, so building this object blocks on
             // WMI and the property names below must match Win32_ComputerSystem names exactly.
-            var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem");
-            // Every public property of the concrete type is filled by name, including WakeUpType,
-            // which lacks the DefaultInfo attribute but is still read here.
-            CreateProperties(searcher.Get());
+            using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem"))
+            using (var instances = searcher.Get())
+            {
+                // Every public property of the concrete type is filled by name, including WakeUpType,
+                // which lacks the DefaultInfo attribute but is still read here.
+                CreateProperties(instances);
+            }
         }
 
         /// <summary>

@@ -26,9 +26,16 @@ namespace System.Management
     /// <summary>
     /// WMIの検索結果.
     /// </summary>
-    public class ManagementObjectCollection : ReadOnlyCollection<ManagementBaseObject>
+    public class ManagementObjectCollection : ReadOnlyCollection<ManagementBaseObject>, IDisposable
     {
         internal ManagementObjectCollection(IList<ManagementBaseObject> instances) : base(instances)
+        {
+        }
+
+        /// <summary>
+        /// 検索結果を破棄します. 結果はメモリ上にあるだけなので、解放するものはありません.
+        /// </summary>
+        public void Dispose()
         {
         }
     }

@@ -11,7 +11,7 @@ namespace System.Management
     /// <summary>
     /// WMIの検索. Win32_ComputerSystemをこのマシンから読み取ります.
     /// </summary>
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string queryString;
 
@@ -72,6 +72,13 @@ namespace System.Management
                 ["WakeUpType"] = (ushort)2,
                 ["Workgroup"] = "WORKGROUP",
             };
+        }
+
+        /// <summary>
+        /// 検索を破棄します. このマシンから読み取るだけなので、解放するものはありません.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>
