@@ -57,14 +57,14 @@ namespace MitaBex.Environment
         /// <summary>
         /// オブジェクトの情報を返却します.
         /// </summary>
-        /// <param name="action">情報化する対象.</param>
+        /// <param name="target">情報化する対象.</param>
         /// <returns>オブジェクトの情報</returns>
-        public string ToInfomation(InfomationTarget action = InfomationTarget.Infomation)
+        public string ToInfomation(InfomationTarget target = InfomationTarget.Infomation)
         {
             // Overridden in effect by the parameterless ToInfomation in derived classes when
             // called with no argument, since overload resolution prefers the method without
             // optional parameters.
-            return Infomation.ToInfomation(this, action);
+            return Infomation.ToInfomation(this, target);
         }
     }
 
